@@ -9,7 +9,7 @@ public class MainScript : MonoBehaviour
 {
 
     /// <summary>
-    /// This array is never filled here, so level1 reads unassigned entries.
+    /// Filled in Start with the person that owns obj_skin[i], so level1 reads all eight.
     /// </summary>
     private Peoples[] People = new Peoples[8];
     private int k = 1;
@@ -25,6 +25,10 @@ public class MainScript : MonoBehaviour
 
     void Start()
     {
+        for (int i = 0; i < People.Length; i++)
+        {
+            People[i] = obj_skin[i].transform.parent.GetComponent<Peoples>();
+        }
     }
 
     /// <summary>

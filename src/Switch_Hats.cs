@@ -66,8 +66,7 @@ public class Switch_Hats : MonoBehaviour
 
             Color _colorOne;
             _colorOne = _mat_ObjOne.material.color;
-            // Undoes the hover brightening; if the sprite changed while hovered, the earlier step
-            // may not match this one.
+            // Undoes the hover brightening.
             _colorOne.r -= 0.1f;
             _colorOne.g -= 0.1f;
             _colorOne.b -= 0.1f;
@@ -105,6 +104,15 @@ public class Switch_Hats : MonoBehaviour
             People.hat = true;
             sp.sprite = sprite_Hat;
         }
+        // The pointer is over the hat when it is clicked, so the hover brightening follows the new
+        // sprite and OnMouseExit undoes what is there.
+        var _mat_ObjOne = GetComponent<Renderer>();
+        Color _colorOne = _mat_ObjOne.material.color;
+        float step = People.hat ? 0.1f : -0.1f;
+        _colorOne.r += step;
+        _colorOne.g += step;
+        _colorOne.b += step;
+        _mat_ObjOne.material.color = _colorOne;
     }
     void SwitchSkin() { }
     // Update is called once per frame

@@ -164,6 +164,10 @@ public class GameTests
             Assert.Contains(hat.sprite.name, new[] { "Hat", "NoHat" });
             Assert.Equal(hat.sprite.name == "Hat" ? 1f : 0f, hat.material.color.a);
         }
+        Program.Find("Person3").GetComponent<Peoples>().Costum03 = true;
+        Program.Find("MainScript").GetComponent<MainScript>().level1();
+        Assert.True(Program.Find("Person3").GetComponent<Peoples>().survive);
+        Assert.False(Program.Find("Person0").GetComponent<Peoples>().survive);
     }
 
     [Fact]
