@@ -44,22 +44,22 @@ public class test_costums : MonoBehaviour
         People.Costum01 = false;
         People.Costum02 = true;
         People.Costum03 = false;
-        var sprite_skin1 = Resources.Load("Costum1", typeof(Sprite)) as Sprite;
-        var sprite_skin2 = Resources.Load("Costum2", typeof(Sprite)) as Sprite;
-        var sprite_skin3 = Resources.Load("Costum3", typeof(Sprite)) as Sprite;
-        if (sp.sprite == sprite_skin1)
+        var sprite_Costum1 = Resources.Load("Costum1", typeof(Sprite)) as Sprite;
+        var sprite_Costum2 = Resources.Load("Costum2", typeof(Sprite)) as Sprite;
+        var sprite_Costum3 = Resources.Load("Costum3", typeof(Sprite)) as Sprite;
+        if (sp.sprite == sprite_Costum1)
         {
             People.Costum03 = false;
             People.Costum01 = true;
             People.Costum02 = false;
         }
-        else if (sp.sprite == sprite_skin2)
+        else if (sp.sprite == sprite_Costum2)
         {
             People.Costum01 = false;
             People.Costum02 = true;
             People.Costum03 = false;
         }
-        else if (sp.sprite == sprite_skin3)
+        else if (sp.sprite == sprite_Costum3)
         {
             People.Costum02 = false;
             People.Costum03 = true;
@@ -70,19 +70,19 @@ public class test_costums : MonoBehaviour
         {
             People.Costum03 = false;
             People.Costum01 = true;
-            sp.sprite = sprite_skin1;
+            sp.sprite = sprite_Costum1;
         }
         else if (People.Costum01 == true)
         {
             People.Costum01 = false;
             People.Costum02 = true;
-            sp.sprite = sprite_skin2;
+            sp.sprite = sprite_Costum2;
         }
         else if (People.Costum02 == true)
         {
             People.Costum02 = false;
             People.Costum03 = true;
-            sp.sprite = sprite_skin3;
+            sp.sprite = sprite_Costum3;
         }
     }
 
