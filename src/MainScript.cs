@@ -133,10 +133,10 @@ public class MainScript : MonoBehaviour
     /// </summary>
     public void level1()
     {
-        var sprite_Costum1 = Resources.Load("Costum3", typeof(Sprite)) as Sprite;
-        var sprite_skin3 = Resources.Load("WhiteSkin", typeof(Sprite)) as Sprite;
+        var sprite_Costum3 = Resources.Load("Costum3", typeof(Sprite)) as Sprite;
+        var sprite_skin1 = Resources.Load("WhiteSkin", typeof(Sprite)) as Sprite;
         //寻找costum3的人
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < People.Length; i++)
         {
             if (People[i].Costum03)
             {
