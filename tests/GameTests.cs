@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The game's jobs, played through the start's own scenes and typed commands.
+/// What the game does, played through the start's own scenes and typed commands.
 /// </summary>
 public class GameTests
 {
